@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Rate button. It uses texture index 1 while pressed and 0 on release, and opens the store page on
+/// press.
+/// </summary>
+public class RateButton : MonoBehaviour {
+
+	public GUITexture btnRate_GUITexture;
+	public Texture2D[] btnRate_Textures;
+	
+	private Sound sound;
+	// Use this for initialization
+	void Start () {	
+		sound=FindObjectOfType(typeof(Sound))as Sound;
+	}
+	
+	// Update is called once per frame
+	void Update () {	
+	}
+	void OnMouseDown(){
+		sound.SendMessage("Play_FxSound");
+		btnRate_GUITexture.texture=btnRate_Textures[1];
+		Application.OpenURL("https://play.google.com/store/apps/developer?id=BelriVan&hl=en");
+	}
+	void OnMouseUp(){
+		btnRate_GUITexture.texture=btnRate_Textures[0];
+
+		}
+}
