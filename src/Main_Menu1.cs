@@ -45,7 +45,7 @@ public class Main_Menu1 : MonoBehaviour {
 		PlayerPrefs.SetInt ("SelectMission", missionNumber);
 		
 		//Total no. of Missions
-		TOTALMISSIONS = 8;
+		TOTALMISSIONS = Main_Menu.TOTALMISSIONS = 8;
 		// Every load of this menu sets all Mission keys and FX to 0. FX 0 is the value for which
 		// helicopter fire sound plays.
 		SetPreferences (0);
