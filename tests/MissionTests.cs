@@ -106,7 +106,7 @@ public class MissionTests : Play {
 		var player = GameObject.FindGameObjectWithTag("Player").transform.position;
 		var points = new[] { movement.target1, movement.target2, movement.target3 };
 		var visited = new HashSet<Transform>();
-		int still = 0, longest = 0;
+		int still = 0, longest = 0, bullets = 0;
 		bool hitShown = false;
 		for (int frame = 0; frame < 60 * 25; frame++) {
 			var was = helicopter.position;
@@ -116,6 +116,7 @@ public class MissionTests : Play {
 			if (still == 280) Assert.True(Vector3.Dot(helicopter.forward, (player - helicopter.position).normalized) > 0.9f);
 			visited.UnionWith(points.Where(p => Vector3.Distance(p.position, helicopter.position) < 1));
 			hitShown |= Host.Objects().Any(g => g.name == "HitEffect(Clone)" && Vector3.Distance(g.transform.position, player) < 0.01f);
+			bullets = Math.Max(bullets, Host.Objects().Count(g => g.name == "Bullet(Clone)"));
 		}
 		Assert.Equal(3, visited.Count);
 		Assert.InRange(longest, 290, 305);
@@ -123,7 +124,8 @@ public class MissionTests : Play {
 		Assert.True(GameController.health < 10000);
 		Assert.Equal(0, (10000 - GameController.health) % 20);
 		Assert.True(hitShown);
-		Assert.InRange(Host.Objects().Count(g => g.name == "Bullet(Clone)"), 0, 8);
+		// Each bullet goes within 0.7 s, before the next volley.
+		Assert.Equal(4, bullets);
 		Assert.InRange(Host.Objects().Count(g => g.name == "MuzzleFlash(Clone)"), 0, 4);
 	}
 
@@ -157,6 +159,8 @@ public class MissionTests : Play {
 		}
 		Assert.InRange(frames - landed, 29, 32);
 		Assert.Equal(2, Host.Objects().Count(g => g.name == "Explosion(Clone)" && Vector3.Distance(g.transform.position, last) < 1));
+		Host.Frame();
+		Assert.True(Host.Objects().Count(g => g.name == "BlastPiece(Clone)" && Vector3.Distance(g.transform.position, last) < 4) >= 8);
 	}
 
 	[Fact]
