@@ -109,9 +109,10 @@ namespace UnityEngine {
 				if (hit) Send(pressed = hit.gameObject, "OnMouseDown");
 			}
 			Each("Update");
+			// A destroyed owner's coroutines stop.
+			routines.RemoveAll(r => r.done || (r.owner is object && !r.owner));
 			foreach (var r in routines.ToList())
-				if (!r.done && (r.owner == null || r.owner) && frame >= r.frame && Time.time >= r.wakeAt) Step(r);
-			routines.RemoveAll(r => r.done || (r.owner == null ? false : !r.owner));
+				if (!r.done && frame >= r.frame && Time.time >= r.wakeAt) Step(r);
 			Drawn.Clear();
 			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 			GUI.used = false;

@@ -84,11 +84,8 @@ public class MenuTests : Play {
 
 	[Fact]
 	public void OneSoundSurvivesLoadsAndClicksOnlyWithEffectsOn () {
-		Start("mainmenu");
+		ToMap();
 		var first = Sound.GetInstance();
-		Host.Run(2);
-		Host.Click(800, 380);
-		Host.Frame();
 		Host.Click(70, 690);
 		Host.Frame();
 		Assert.Equal("mainmenu", Scene);
@@ -111,10 +108,7 @@ public class MenuTests : Play {
 
 	[Fact]
 	public void MapPlaysOnlyUnlockedMissions () {
-		Start("mainmenu");
-		Host.Run(2);
-		Host.Click(800, 380);
-		Host.Frame();
+		ToMap();
 		Assert.True(Shows("texture mapTexture at 0,0 1024x768"));
 		Assert.True(Shows("button level01Texture at 38,270"));
 		Assert.True(Shows("button lockedTexture at 240,240"));

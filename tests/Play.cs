@@ -23,12 +23,17 @@ public abstract class Play {
 		Host.Frame();
 	}
 
-	// From the main menu through the map into mission n, unlocked for the test.
-	protected static void ToMission (int n) {
+	// From the main menu, its buttons slid in, to the map.
+	protected static void ToMap () {
 		Start("mainmenu");
 		Host.Run(2);
 		Host.Click(800, 380);
 		Host.Frame();
+	}
+
+	// Through the map into mission n, unlocked for the test.
+	protected static void ToMission (int n) {
+		ToMap();
 		PlayerPrefs.SetInt("Mission" + n, 1);
 		var buttons = new[] { 80, 316, 282, 286, 384, 486, 542, 402, 620, 232, 810, 282, 960, 386, 810, 476 };
 		Host.Click(buttons[2 * n - 2], buttons[2 * n - 1]);
