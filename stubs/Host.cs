@@ -112,7 +112,7 @@ namespace UnityEngine {
 			// A destroyed owner's coroutines stop.
 			routines.RemoveAll(r => r.done || (r.owner is object && !r.owner));
 			foreach (var r in routines.ToList())
-				if (!r.done && frame >= r.frame && Time.time >= r.wakeAt) Step(r);
+				if (frame >= r.frame && Time.time >= r.wakeAt) Step(r);
 			Drawn.Clear();
 			GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 			GUI.used = false;
