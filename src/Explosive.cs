@@ -19,6 +19,7 @@ public class Explosive : MonoBehaviour {
 	public int damage;
 	public float blastRadius;
 	public float lifeTime = 3.0f;
+	bool detonated;
 	
 	void Start () {
 		// Destroy in Detonate stops this pending Invoke, so a collision or early detonation does
@@ -37,6 +38,9 @@ public class Explosive : MonoBehaviour {
 	}
 
 	public void Detonate () {
+		// Contacts and the missile's early call in one frame all come before the deferred Destroy.
+		if (detonated) return;
+		detonated = true;
 
 		//Get Nearby Colliders
 		Collider[] cols = Physics.OverlapSphere (transform.position, blastRadius);

@@ -46,9 +46,10 @@ public class Main_Menu1 : MonoBehaviour {
 		
 		//Total no. of Missions
 		TOTALMISSIONS = Main_Menu.TOTALMISSIONS = 8;
-		// Every load of this menu sets all Mission keys and FX to 0. FX 0 is the value for which
-		// helicopter fire sound plays.
-		SetPreferences (0);
+		// The first load sets all Mission keys and FX to 0; later loads keep the saved progress and
+		// sound setting. FX 0 is the value for which helicopter fire sound plays.
+		if (!PlayerPrefs.HasKey ("FX"))
+			SetPreferences (0);
 	}
 	
 	// Update is called once per frame
@@ -87,7 +88,7 @@ public class Main_Menu1 : MonoBehaviour {
 		if (PlayerPrefs.GetInt ("Music") == 1)
 			if (GUI.Button (new Rect (originalWidth - soundAnim + 152 , 655, 86, 89), string.Empty, musicOffStyle)) {
 						PlayerPrefs.SetInt ("Music", 0);
-						
+						audio.Play();
 				}
 
 		if (PlayerPrefs.GetInt ("Music") == 0)

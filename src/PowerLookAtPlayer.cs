@@ -24,7 +24,7 @@ public class PowerLookAtPlayer : MonoBehaviour {
 		relativePos.y=0;
 
 
-		transform.LookAt (target);
+		transform.LookAt (transform.position + relativePos);
 		transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(relativePos), 3 * Time.deltaTime);
 
 				if(healthDamage.HP>=0)

@@ -19,6 +19,10 @@ namespace UnityEngine {
 			return value;
 		}
 
+		public static bool HasKey (string key) {
+			return ints.ContainsKey(key);
+		}
+
 		public static void SetInt (string key, int value) {
 			ints[key] = value;
 		}

@@ -173,7 +173,11 @@ namespace UnityEngine {
 		}
 
 		public void LookAt (Transform target) {
-			rotation = Quaternion.LookRotation(target.position - position);
+			LookAt(target.position);
+		}
+
+		public void LookAt (Vector3 worldPosition) {
+			rotation = Quaternion.LookRotation(worldPosition - position);
 		}
 
 		public void Rotate (float xAngle, float yAngle, float zAngle) {

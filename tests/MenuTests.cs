@@ -34,12 +34,13 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void MainMenuResetsProgressOnEachLoad () {
+	public void MainMenuKeepsProgressAndSoundOnLaterLoads () {
+		Start("mainmenu");
 		PlayerPrefs.SetInt("Mission3", 1);
 		PlayerPrefs.SetInt("FX", 1);
 		Start("mainmenu");
-		Assert.Equal(0, PlayerPrefs.GetInt("Mission3"));
-		Assert.Equal(0, PlayerPrefs.GetInt("FX"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Mission3"));
+		Assert.Equal(1, PlayerPrefs.GetInt("FX"));
 	}
 
 	[Fact]
