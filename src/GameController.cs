@@ -48,7 +48,7 @@ public class GameController : MonoBehaviour {
 		Destroy (GameObject.FindGameObjectWithTag ("sound"));
 		adsShow = false;
 		index = 0;
-		cam = Camera.main.camera;
+		cam = Camera.main;
 		camFOV = cam.fieldOfView;
 		start = true;
 		// Static fields keep their values across scene loads, so every flag is reset here on each

@@ -103,8 +103,8 @@ public class HeliCopterMovement : MonoBehaviour {
 		{	
 			nextFire = Time.time + currentFire;
 			
-			Instantiate(MuzzelPrefab, LMuzzelPos.transform.position, Quaternion.identity);
-			Instantiate(MuzzelPrefab, RMuzzelPos.transform.position, Quaternion.identity);
+			Instantiate(MuzzelPrefab, LMuzzelPos.position, Quaternion.identity);
+			Instantiate(MuzzelPrefab, RMuzzelPos.position, Quaternion.identity);
 
 			// The fire sound plays only while FX is 0.
 			if(PlayerPrefs.GetInt("FX")==0)

@@ -88,7 +88,7 @@ public class MissileGuidance : MonoBehaviour {
 			// drawing a marker for targets behind.
 			if (Vector3.Dot(owner.forward, target.transform.position - owner.position) > 0) {
 					
-					Vector3 drawPos = Camera.main.camera.WorldToScreenPoint (target.transform.position);
+					Vector3 drawPos = Camera.main.WorldToScreenPoint (target.transform.position);
 					Rect drawArea = new Rect(0, 0, Screen.width, Screen.height);
 					if (drawArea.Contains(drawPos)) {
 						float distance = Vector3.Distance(owner.position, target.transform.position);

@@ -110,7 +110,6 @@ namespace UnityEngine {
 		public string tag { get { return owner.tag; } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public T GetComponent<T> () where T : Component {
